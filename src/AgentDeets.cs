@@ -12,6 +12,7 @@ namespace Torritix.UnifiedAgent.RemotePlugin.Interfaces
         public Guid Id { get; set; } = Guid.Empty;
         public string Name { get; set; } = string.Empty;
         public string PeerPipeName { get; set; } = string.Empty;
+        public string RPMVersion { get; set; } = string.Empty;
 
         public override bool Equals(object obj)
         {
