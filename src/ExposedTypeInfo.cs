@@ -100,7 +100,12 @@ public class ExposedTypeInfo : ICloneable, IEquatable<ExposedTypeInfo>
     public static bool operator !=(ExposedTypeInfo obj1, ExposedTypeInfo obj2) => !(obj1 == obj2);
 
     /// <inheritdoc />
-    public override int GetHashCode() => string.IsNullOrEmpty(this.ExposedTypeFQN) ? 0 : this.ExposedTypeFQN.GetHashCode();
+    /// <remarks>
+    /// Equals matches infos whose FQNs differ in case or entirely, and an info with an empty FQN
+    /// matches any other with an empty FQN, so no property is shared by all equal infos and every
+    /// info hashes alike.
+    /// </remarks>
+    public override int GetHashCode() => 0;
 
     /// <inheritdoc />
     public object Clone() => this.MemberwiseClone();

@@ -33,7 +33,7 @@ public class ExposedTypeInfoTests
     }
 
     [Fact]
-    public void OperatorsHandleNullAndEqualFqnsHashAlike()
+    public void OperatorsHandleNullAndEqualInfosHashAlike()
     {
         ExposedTypeInfo none = null;
         var a = new ExposedTypeInfo { ExposedTypeFQN = "Contoso.Foo" };
@@ -45,6 +45,12 @@ public class ExposedTypeInfoTests
         Assert.True(a != none);
         Assert.True(a == b);
         Assert.Equal(a.GetHashCode(), b.GetHashCode());
+
+        var otherCase = new ExposedTypeInfo { ExposedTypeFQN = "contoso.foo" };
+        var otherFqn = new ExposedTypeInfo { ExposedTypeFQN = "Fabrikam.Foo" };
+        Assert.True(a == otherCase && a == otherFqn);
+        Assert.Equal(a.GetHashCode(), otherCase.GetHashCode());
+        Assert.Equal(a.GetHashCode(), otherFqn.GetHashCode());
     }
 
     [Fact]
